@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Xml;
 using System.Reflection;
 
-using BusinessObjects.Bridges.Common.Windows.Forms.HTML;
 using BusinessObjects.Bridges.Common.Parser;
 using BusinessObjects.Bridges.Common.Log;
-using BusinessObjects.Bridges.Common.Tools;
 using BusinessObjects.Bridges.Common.Windows.Forms.ProviderList;
 using BusinessObjects.Bridges.Plugin.Common.Tools;
 using BusinessObjects.Bridges.Plugin.DI.GUI;
@@ -301,7 +299,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
 
             // Resetting the action to atBYPASS after every UMBUI build keeps a later call from
             // reusing the build settings left by this one.
-            m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBYPASS;
+            m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBYPASS;
 
             return (res);
         }
@@ -354,7 +352,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
 
             // Resets the action type so stale synchronize settings do not carry into the next
             // operation.
-            m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBYPASS;
+            m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBYPASS;
 
             return (res);
         }
@@ -366,7 +364,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
             m_iDesigner = iDesigner;
             // The COM path sets the action type itself because it has no provider to pass through
             // AssignBuildProperties; the COM wizard is expected to supply the file and database.
-            m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBUILD;
+            m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBUILD;
 
             // Call the wizard
             COMBuildUniverseWizard comBuildUniverseWizard = new COMBuildUniverseWizard(this, hWndParent);
@@ -392,7 +390,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
 
             // Synchronize is the action type that selects an update rather than a fresh build in
             // the builder.
-            m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atSYNCHRONIZE;
+            m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atSYNCHRONIZE;
 
             // Call the wizard
             COMUpdateUniverseWizard comUpdateUniverseWizard = new COMUpdateUniverseWizard(this, hWndParent);
@@ -693,7 +691,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 // not the CWM file node, can start a build.
                 case tag_nodeDatabase:
 
-                    m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBUILD;
+                    m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBUILD;
                     m_iCWMBuilder.ActiveProperties.ActiveDatabase = provider.Name;
                     // A build saves automatically and never replaces an existing universe.
                     m_iCWMBuilder.ActiveProperties.SaveUniverseAutomatically = true;
@@ -701,7 +699,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
                     break;
 
                 default:
-                    m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBYPASS;
+                    m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBYPASS;
                     return (false);
             }
 
@@ -719,7 +717,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
             {
                 case tag_nodeDatabase:
 
-                    m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atSYNCHRONIZE;
+                    m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atSYNCHRONIZE;
                     m_iCWMBuilder.ActiveProperties.ActiveDatabase = provider.Name;
 
                     m_iCWMBuilder.ActiveProperties.SaveUniverseAutomatically = true;
@@ -727,12 +725,12 @@ namespace BusinessObjects.Bridges.Plugin.DI
                     // cleared and set to the UNV type.
                     m_iCWMBuilder.ActiveProperties.ReplaceExistingUniverse = true;
 
-                    m_iCWMBuilder.ActiveProperties.ReferenceFileType = UniverseBuilder.BuildProperties.tReferenceFileType.rftUNV;
+                    m_iCWMBuilder.ActiveProperties.ReferenceFileType = BuildProperties.tReferenceFileType.rfDefault;
                     m_iCWMBuilder.ActiveProperties.ReferenceFile = "";
                     break;
 
                 default:
-                    m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBYPASS;
+                    m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBYPASS;
                     return (false);
             }
             return (true);
@@ -744,7 +742,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
             BusinessObjects.Bridges.Common.DesignerSdkWrapper.Connection designerConnection = m_iDesigner.Connections[cnx];
             // On success the connection name and its designer type are stored in the builder's
             // properties for later builds.
-            if (cnx != null)
+            if (designerConnection != null)
             {
                 m_iCWMBuilder.ActiveProperties.ActiveConnection = cnx;
                 m_iCWMBuilder.ActiveProperties.ActiveConnectionType = designerConnection.Type;
@@ -787,7 +785,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
             m_iCWMBuilder.ActiveProperties.ReplaceExistingUniverse = false;
             m_iCWMBuilder.ActiveProperties.CWMFile = provider.Name;
             m_iCWMBuilder.ActiveProperties.ActiveDatabase = provider.Description;
-            m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atBUILD;
+            m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atBUILD;
 
             return (true);
         }
@@ -821,11 +819,11 @@ namespace BusinessObjects.Bridges.Plugin.DI
 
             m_iCWMBuilder.ActiveProperties.SaveUniverseAutomatically = true;
             m_iCWMBuilder.ActiveProperties.ReplaceExistingUniverse = true;
-            m_iCWMBuilder.ActiveProperties.ReferenceFileType = UniverseBuilder.BuildProperties.tReferenceFileType.rftUNV;
+            m_iCWMBuilder.ActiveProperties.ReferenceFileType = BuildProperties.tReferenceFileType.rfDefault;
             m_iCWMBuilder.ActiveProperties.ReferenceFile = "";
             m_iCWMBuilder.ActiveProperties.CWMFile = provider.Name;
             m_iCWMBuilder.ActiveProperties.ActiveDatabase = provider.Description;
-            m_iCWMBuilder.ActiveProperties.ActionType = UniverseBuilder.BuildProperties.tActionType.atSYNCHRONIZE;
+            m_iCWMBuilder.ActiveProperties.ActionType = BuildProperties.tActionType.atSYNCHRONIZE;
 
             return (true);
         }

@@ -4,14 +4,12 @@ using System.ComponentModel;
 
 
 using BusinessObjects.Forms;
-using BusinessObjects.ClassFactories;
 
 using BusinessObjects.Bridges.Common;
 using BusinessObjects.Bridges.Plugin.Common;
 
 using BusinessObjects.Bridges.Common.Windows.Forms;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 
 using BusinessObjects.Bridges.PluginInterface;
 

@@ -20,7 +20,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 	{
         private enum ActionPerformed { Add, AddAll, Remove, RemoveAll };
 
-        private tModePluginBuilder              m_tModePluginBuilder        = null;
+        private tModePluginBuilder              m_tModePluginBuilder;
         private UniverseBuilder                 m_iCWMBuilder               = null;
         private TreeDataObject                  m_iCWMTreeDataObject        = null; 
         private ProgressDialog                  myProgressDialog            = null;
@@ -85,8 +85,8 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 
             switch (mode)
             {
-                case tModePluginBuilder.P2C: m_titleLabel.Text = ResourceMgr.ID_BUCEP_TITLELABEL_COM; break;
-                case tModePluginBuilder.P2D: m_titleLabel.Text = ResourceMgr.ID_BUCEP_TITLELABEL_DI; break;
+                case tModePluginBuilder.COMUI: m_titleLabel.Text = ResourceMgr.ID_BUCEP_TITLELABEL_COM; break;
+                case tModePluginBuilder.DIUI: m_titleLabel.Text = ResourceMgr.ID_BUCEP_TITLELABEL_DI; break;
             }
 		}
 
@@ -308,7 +308,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
         {
             if (!base.OnSetActive())
                 return false;
-            Wizard.SetWizardButtons(WizardButton.wbBack | WizardButton.wbNext);
+            Wizard.SetWizardButtons(WizardButton.Back | WizardButton.Next);
             InitData();
             return true;
         }//fn OnSetActive
@@ -543,7 +543,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 
                 switch (iChildTreeDataObject.Type)
                 {
-                    case TreeDataObject.tTreeDataObjectType.Database:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_DATABASE:
                         // The tree is expected to hold a single Database. If there is more than
                         // one, the last one becomes m_CWMNodeDatabase.
                         m_CWMNodeDatabase    = iNode;
@@ -562,7 +562,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         // Mapping are always leaves.
                         parseCWMTreeDataObject(iChildTreeDataObject);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Schema:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_SCHEMA:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nSchemaSelectedImgIdx;
@@ -580,7 +580,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode.Nodes.Add(iNode);
                         parseCWMTreeDataObject(iChildTreeDataObject);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Table:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_TABLE:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nTableSelectedImgIdx;
@@ -595,7 +595,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode.Nodes.Add(iNode);
                         parseCWMTreeDataObject(iChildTreeDataObject);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Column:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_COLUMN:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nColumnSelectedImgIdx;
@@ -610,7 +610,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode.Nodes.Add(iNode);
                         parseCWMTreeDataObject(iChildTreeDataObject);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.BusinessName:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSNAME:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nBusinessNameSelectedImgIdx;
@@ -624,7 +624,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode  = iChildTreeDataObject.Parent.Tag as GTLTreeNode;
                         iPNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.BusinessDescription:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSDESCRIPTION:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nBusinessDescriptionSelectedImgIdx;
@@ -638,7 +638,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode  = iChildTreeDataObject.Parent.Tag as GTLTreeNode;
                         iPNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.TechnicalDescription:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_TECHNICALDESCRIPTION:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nTechnicalDescriptionSelectedImgIdx;
@@ -652,7 +652,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode  = iChildTreeDataObject.Parent.Tag as GTLTreeNode;
                         iPNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Lineage:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_LINEAGE:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nLineageSelectedImgIdx;
@@ -666,7 +666,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode  = iChildTreeDataObject.Parent.Tag as GTLTreeNode;
                         iPNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Mapping:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_MAPPING:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nMappingSelectedImgIdx;
@@ -680,7 +680,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode  = iChildTreeDataObject.Parent.Tag as GTLTreeNode;
                         iPNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Fact:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_FACT:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nFactSelectedImgIdx;
@@ -695,7 +695,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode.Nodes.Add(iNode);
                         parseCWMTreeDataObject(iChildTreeDataObject);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Detail:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_DETAIL:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nDetailSelectedImgIdx;
@@ -710,7 +710,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         iPNode.Nodes.Add(iNode);
                         parseCWMTreeDataObject(iChildTreeDataObject);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Measure:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_MEASURE:
                         if (iChildTreeDataObject.Checked)
                         {
                             iNode.ImageIndex = m_nMeasureSelectedImgIdx;
@@ -761,63 +761,63 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                 iNode.Tag			= iChildTreeDataObject;
                 switch (iChildTreeDataObject.Type)
                 {
-                    case TreeDataObject.tTreeDataObjectType.Schema:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_SCHEMA:
                         iNode.ImageIndex = m_nSchemaImgIdx;
                         iNode.SelectedImageIndex = m_nSchemaImgIdx;
                         parentNode.Nodes.Add(iNode);
                         parseBOTreeDataObject(iChildTreeDataObject, iNode, tAction);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Table:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_TABLE:
                         iNode.ImageIndex = m_nTableImgIdx;
                         iNode.SelectedImageIndex = m_nTableImgIdx;
                         parentNode.Nodes.Add(iNode);
                         parseBOTreeDataObject(iChildTreeDataObject, iNode, tAction);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Fact:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_FACT:
                         iNode.ImageIndex = m_nFactImgIdx;
                         iNode.SelectedImageIndex = m_nFactImgIdx;
                         parentNode.Nodes.Add(iNode);
                         parseBOTreeDataObject(iChildTreeDataObject, iNode, tAction);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Column:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_COLUMN:
                         iNode.ImageIndex = m_nColumnImgIdx;
                         iNode.SelectedImageIndex = m_nColumnImgIdx;
                         parentNode.Nodes.Add(iNode);
                         parseBOTreeDataObject(iChildTreeDataObject, iNode, tAction);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Detail:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_DETAIL:
                         iNode.ImageIndex = m_nDetailImgIdx;
                         iNode.SelectedImageIndex = m_nDetailImgIdx;
                         parentNode.Nodes.Add(iNode);
                         parseBOTreeDataObject(iChildTreeDataObject, iNode, tAction);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Measure:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_MEASURE:
                         iNode.ImageIndex = m_nMeasureImgIdx;
                         iNode.SelectedImageIndex = m_nMeasureImgIdx;
                         parentNode.Nodes.Add(iNode);
                         parseBOTreeDataObject(iChildTreeDataObject, iNode, tAction);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.BusinessName:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSNAME:
                         iNode.ImageIndex = m_nBusinessNameImgIdx;
                         iNode.SelectedImageIndex = m_nBusinessNameImgIdx;
                         parentNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.BusinessDescription:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSDESCRIPTION:
                         iNode.ImageIndex = m_nBusinessDescriptionImgIdx;
                         iNode.SelectedImageIndex = m_nBusinessDescriptionImgIdx;
                         parentNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.TechnicalDescription:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_TECHNICALDESCRIPTION:
                         iNode.ImageIndex = m_nTechnicalDescriptionImgIdx;
                         iNode.SelectedImageIndex = m_nTechnicalDescriptionImgIdx;
                         parentNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Mapping:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_MAPPING:
                         iNode.ImageIndex = m_nMappingImgIdx;
                         iNode.SelectedImageIndex = m_nMappingImgIdx;
                         parentNode.Nodes.Add(iNode);
                         break;
-                    case TreeDataObject.tTreeDataObjectType.Lineage:
+                    case TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_LINEAGE:
                         iNode.ImageIndex = m_nLineageImgIdx;
                         iNode.SelectedImageIndex = m_nLineageImgIdx;
                         parentNode.Nodes.Add(iNode);
@@ -923,7 +923,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 				node.Checked = CheckState.Checked;
 			else if (count < parent.ChildNodes.Count && count != 0)
 				node.Checked = CheckState.Indeterminate;
-			else if (parent.Type == TreeDataObject.tTreeDataObjectType.Table || parent.Type == TreeDataObject.tTreeDataObjectType.Fact || parent.Type == TreeDataObject.tTreeDataObjectType.Column || parent.Type == TreeDataObject.tTreeDataObjectType.Detail || parent.Type == TreeDataObject.tTreeDataObjectType.Measure)
+			else if (parent.Type == TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_TABLE || parent.Type == TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_FACT || parent.Type == TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_COLUMN || parent.Type == TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_DETAIL || parent.Type == TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_MEASURE)
                 node.Checked = CheckState.Checked;
 			else
                 node.Checked = CheckState.Unchecked;
@@ -976,7 +976,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
             GTLTreeNode associateNode = null;
             // Adding a Detail, or a child of a Detail, also checks the first associated object.
             // The pair is then moved over together.
-            if (iTreeDataObject.Type.Equals(TreeDataObject.tTreeDataObjectType.Detail) && iTreeDataObject.AssociatedNodes.Count > 0)
+            if (iTreeDataObject.Type.Equals(TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_DETAIL) && iTreeDataObject.AssociatedNodes.Count > 0)
             {
                 associateObject = iTreeDataObject.AssociatedNodes[0] as TreeDataObject;
                 associateNode = associateObject.Tag as GTLTreeNode;
@@ -984,7 +984,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                 updateObjectAndChildsCheckState(associateObject, associateNode);
                 updateParentCheckState(associateObject);
             }
-            else if (iTreeDataObject.Parent != null && iTreeDataObject.Parent.Type.Equals(TreeDataObject.tTreeDataObjectType.Detail) && iTreeDataObject.Parent.AssociatedNodes.Count > 0)
+            else if (iTreeDataObject.Parent != null && iTreeDataObject.Parent.Type.Equals(TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_DETAIL) && iTreeDataObject.Parent.AssociatedNodes.Count > 0)
             {
                 associateObject = iTreeDataObject.Parent.AssociatedNodes[0] as TreeDataObject;
                 associateNode = associateObject.Tag as GTLTreeNode;

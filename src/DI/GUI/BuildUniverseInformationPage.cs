@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using BusinessObjects.Bridges.PluginInterface;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
-using BusinessObjects.Bridges.Plugin.DI.Common;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Common.DesignerSdkWrapper;
 
@@ -39,13 +38,13 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			// designer.
 			switch (mode)
 			{
-				case tModePluginBuilder.plugin_COM:
+				case tModePluginBuilder.COMUI:
 					m_titleLabel.Text = ResourceMgr.ID_BUIP_TITLELABEL_COM;
 					break;
-				case tModePluginBuilder.plugin_DI:
+				case tModePluginBuilder.DIUI:
                     m_titleLabel.Text = ResourceMgr.ID_BUIP_TITLELABEL_DI;
 					break;
-				case tModePluginBuilder.plugin_Unknown:
+				case tModePluginBuilder.UMBUI:
 				default:
 					break;
 			}

@@ -7,10 +7,8 @@ using System.ComponentModel;
 
 using BusinessObjects.Forms;
 using BusinessObjects.Bridges.Common;
-using BusinessObjects.ClassFactories;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Common.Windows.Forms.PropertyGrid;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
 
 using BusinessObjects.Bridges.PluginInterface;
@@ -45,16 +43,16 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 
 			InitializeComponent();
 			// This runs after InitializeComponent so the mode title replaces the designer title.
-			// SERVER_MODE keeps the designer text bound to ID_BURP_TITLELABEL_NET.
+			// UMBUI keeps the designer text bound to ID_BURP_TITLELABEL_NET.
 			switch (mode)
 			{
-				case tModePluginBuilder.COM_MODE :
+				case tModePluginBuilder.COMUI :
 					m_titleLabel.Text = ResourceMgr.ID_BURP_TITLELABEL_COM;
 					break;
-				case tModePluginBuilder.DESKTOP_MODE :
+				case tModePluginBuilder.DIUI :
 					m_titleLabel.Text = ResourceMgr.ID_BURP_TITLELABEL_DI;
 					break;
-				case tModePluginBuilder.SERVER_MODE :
+				case tModePluginBuilder.UMBUI :
 					break;
 			}
 		}

@@ -5,10 +5,8 @@ using System.ComponentModel;
 using BusinessObjects.Bridges.Common;
 
 using BusinessObjects.Forms;
-using BusinessObjects.ClassFactories;
 using BusinessObjects.Bridges.Common.Windows.Forms;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 using BusinessObjects.Bridges.Common.Windows.Forms.PropertyGrid;
 
 using BusinessObjects.Bridges.Plugin.Common;

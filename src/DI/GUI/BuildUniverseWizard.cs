@@ -3,20 +3,17 @@ using System.Drawing;
 using System.ComponentModel;
 
 using BusinessObjects.Forms;
-using BusinessObjects.ClassFactories;
 using BusinessObjects.Bridges.Common;
 using System.Resources;
 using BusinessObjects.Bridges.Common.Windows.Forms;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Plugin.Common;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 using BusinessObjects.Bridges.Plugin.Common.GUI;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
 using BusinessObjects.Bridges.Common.DesignerSdkWrapper;
 
 using BusinessObjects.Bridges.PluginInterface;
 
-using net.businessobjects.bridges.plugin.dii;
 
 
 namespace BusinessObjects.Bridges.Plugin.DI.GUI
@@ -41,15 +38,15 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			InitializeComponent();
 			
 			// Pages are added welcome page first and summary page last. Every data page gets the
-			// same builder, so the summary shows what the earlier pages set. SERVER_MODE keeps the
+			// same builder, so the summary shows what the earlier pages set. UMBUI keeps the
 			// designer title on the summary page.
 			Controls.AddRange(
 				new Control[]
 					{
 						new BuildUniverseWelcomePage(), 
-						new BuildUniverseChooseElementsPage(iCWMBuilder, tModePluginBuilder.SERVER_MODE),
-						new BuildUniverseInformationPage(iCWMBuilder, iDesignerWrapper, tModePluginBuilder.SERVER_MODE),
-						new BuildUniverseResumePage(iCWMBuilder, tModePluginBuilder.SERVER_MODE)
+						new BuildUniverseChooseElementsPage(iCWMBuilder, tModePluginBuilder.UMBUI),
+						new BuildUniverseInformationPage(iCWMBuilder, iDesignerWrapper, tModePluginBuilder.UMBUI),
+						new BuildUniverseResumePage(iCWMBuilder, tModePluginBuilder.UMBUI)
 					} );
 		}
 

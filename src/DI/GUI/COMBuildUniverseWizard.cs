@@ -4,20 +4,17 @@ using System.Drawing;
 using System.ComponentModel;
 
 using BusinessObjects.Forms;
-using BusinessObjects.ClassFactories;
 using BusinessObjects.Bridges.Common;
 using System.Resources;
 using BusinessObjects.Bridges.Common.Windows.Forms;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Plugin.Common;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 using BusinessObjects.Bridges.Plugin.Common.GUI;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
 using BusinessObjects.Bridges.Common.DesignerSdkWrapper;
 using BusinessObjects.Bridges.Plugin.DI;
 using BusinessObjects.Bridges.PluginInterface;
 
-using net.businessobjects.bridges.plugin.dii;
 
 
 namespace BusinessObjects.Bridges.Plugin.DI.GUI
@@ -42,17 +39,17 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			InitializeComponent();
 			
 			// The COM host adds an XML file chooser and a provider chooser before element
-			// selection. Every page gets COM_MODE, which gives the summary page its COM title. The
+			// selection. Every page gets COMUI, which gives the summary page its COM title. The
 			// welcome page needs no builder and no mode.
 			Controls.AddRange(
 				new Control[]
 					{
 						new BuildUniverseWelcomePage(), 
-						new XMLFileChooserPage(iPlugin.Builder, tModePluginBuilder.COM_MODE),
-						new ProviderChooserPage(iPlugin, tModePluginBuilder.COM_MODE),
-						new BuildUniverseChooseElementsPage(iPlugin.Builder, tModePluginBuilder.COM_MODE),
-						new BuildUniverseInformationPage(iPlugin.Builder, iPlugin.Designer, tModePluginBuilder.COM_MODE),
-						new BuildUniverseResumePage(iPlugin.Builder, tModePluginBuilder.COM_MODE)
+						new XMLFileChooserPage(iPlugin.Builder, tModePluginBuilder.COMUI),
+						new ProviderChooserPage(iPlugin, tModePluginBuilder.COMUI),
+						new BuildUniverseChooseElementsPage(iPlugin.Builder, tModePluginBuilder.COMUI),
+						new BuildUniverseInformationPage(iPlugin.Builder, iPlugin.Designer, tModePluginBuilder.COMUI),
+						new BuildUniverseResumePage(iPlugin.Builder, tModePluginBuilder.COMUI)
 					} );
 		}
 

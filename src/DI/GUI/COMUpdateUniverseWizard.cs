@@ -4,20 +4,17 @@ using System.Drawing;
 using System.ComponentModel;
 
 using BusinessObjects.Forms;
-using BusinessObjects.ClassFactories;
 using BusinessObjects.Bridges.Common;
 using System.Resources;
 using BusinessObjects.Bridges.Common.Windows.Forms;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Plugin.Common;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 using BusinessObjects.Bridges.Plugin.Common.GUI;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
 using BusinessObjects.Bridges.Common.DesignerSdkWrapper;
 using BusinessObjects.Bridges.Plugin.DI;
 using BusinessObjects.Bridges.PluginInterface;
 
-using net.businessobjects.bridges.plugin.dii;
 
 
 namespace BusinessObjects.Bridges.Plugin.DI.GUI
@@ -48,12 +45,12 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 				new Control[]
 					{
 						new UpdateUniverseWelcomePage(), 
-						new XMLFileChooserPage(iPlugin.Builder, tModePluginBuilder.COM_MODE),
-						new ProviderChooserPage(iPlugin, tModePluginBuilder.COM_MODE),
-						new UNVFileChooserPage(iPlugin.Designer, iPlugin.Builder, tModePluginBuilder.COM_MODE),
-						new UpdateUniverseChooseElementsPage(iPlugin.Designer, iPlugin.Builder, tModePluginBuilder.COM_MODE),
-						new UpdateUniverseInformationPage(iPlugin.Builder, tModePluginBuilder.COM_MODE),
-						new UpdateUniverseResumePage(iPlugin.Builder, tModePluginBuilder.COM_MODE)
+						new XMLFileChooserPage(iPlugin.Builder, tModePluginBuilder.COMUI),
+						new ProviderChooserPage(iPlugin, tModePluginBuilder.COMUI),
+						new UNVFileChooserPage(iPlugin.Designer, iPlugin.Builder, tModePluginBuilder.COMUI),
+						new UpdateUniverseChooseElementsPage(iPlugin.Designer, iPlugin.Builder, tModePluginBuilder.COMUI),
+						new UpdateUniverseInformationPage(iPlugin.Builder, tModePluginBuilder.COMUI),
+						new UpdateUniverseResumePage(iPlugin.Builder, tModePluginBuilder.COMUI)
 					} );
 		}
 

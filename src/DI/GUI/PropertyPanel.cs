@@ -88,9 +88,9 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 
 			switch ( mode )
 			{
-				// In command-line mode the source-folder group is removed and the parameter group
-				// moves into its place at the top of the page.
-				case tModePluginBuilder.mpbCommandLine:
+				// In DIUI mode the CWM file comes from the caller, so the source-folder group is
+				// removed and the parameter group moves into its place at the top of the page.
+				case tModePluginBuilder.DIUI:
 					m_tabPageFileLocation.Controls.Remove( m_gbDefaultSourceFolder );
 					m_gbParameterFile.Location = new Point( 8, 8 );
 					break;
@@ -99,7 +99,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			}
 
 			// update tab
-			if ( iCWMBuilder.ActiveProperties.ActionType != BuildProperties.tActionType.atUpdate )
+			if ( iCWMBuilder.ActiveProperties.ActionType != BuildProperties.tActionType.atSYNCHRONIZE )
 			{
 				m_tabControl.Controls.Remove( m_tabPageUpdate );
 				m_tabControl.Controls.Remove( m_tabPageUpdateOptions1 );
@@ -867,7 +867,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			m_iCWMBuilder.ActiveProperties.ParameterFile = m_tbParameterFile.Text;
 
 			// apply update options
-			if ( m_iCWMBuilder.ActiveProperties.ActionType == BuildProperties.tActionType.atUpdate )
+			if ( m_iCWMBuilder.ActiveProperties.ActionType == BuildProperties.tActionType.atSYNCHRONIZE )
 			{
 				// When the reference group is disabled, neither the reference file nor its type is
 				// touched, and whatever was stored before stays.

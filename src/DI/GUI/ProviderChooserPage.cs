@@ -32,7 +32,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		private System.ComponentModel.IContainer components;
 
 		/// <summary>
-		/// The title depends on mode and action type. DI_CXT only changes it for NEW, and CMS keeps
+		/// The title depends on mode and action type. DIUI only changes it for atBUILD, and UMBUI keeps
 		/// the designer text.
 		/// </summary>
 		public ProviderChooserPage (PluginImplementation iPlugin, tModePluginBuilder mode)
@@ -47,25 +47,25 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			m_tModePluginBuilder =mode;
 			switch (m_tModePluginBuilder)
 			{
-				case tModePluginBuilder.DI_UNV:
-								if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.NEW))
+				case tModePluginBuilder.COMUI:
+								if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.atBUILD))
 								{
 										this.m_titleLabel.Text =ResourceMgr.ID_PCP_TITLE_CREATE;
 								}
-								else if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.MODIFY))
+								else if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.atSYNCHRONIZE))
 								{
 										this.m_titleLabel.Text =ResourceMgr.ID_PCP_TITLE_UPDATE;
 								}
 								break;
 
-				case tModePluginBuilder.DI_CXT:
-								if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.NEW))
+				case tModePluginBuilder.DIUI:
+								if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.atBUILD))
 								{
 										this.m_titleLabel.Text =ResourceMgr.ID_PCP_TITLE_CREATE_DI;
 						}
 								break;
 
-				case tModePluginBuilder.CMS:
+				case tModePluginBuilder.UMBUI:
 								break;
 			}
 
@@ -219,15 +219,15 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			}
 			if (provList.Count==1)
 			{
-				// Only the DI modes push the provider into the build properties. CMS, and action
-				// types other than NEW or MODIFY, accept the choice without assigning anything.
+				// Only the DI modes push the provider into the build properties. UMBUI, and action
+				// types other than atBUILD or atSYNCHRONIZE, accept the choice without assigning anything.
 				Provider prov = (Provider)provList[0];
 				switch (m_tModePluginBuilder)
 				{
-				case tModePluginBuilder.DI_UNV:
-				case tModePluginBuilder.DI_CXT:
+				case tModePluginBuilder.COMUI:
+				case tModePluginBuilder.DIUI:
 					// Assign database properties to builder properties
-					if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.NEW))
+					if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.atBUILD))
 					{
 						if (! m_iPlugin.AssignBuildProperties(prov))
 						{
@@ -235,7 +235,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 							result =false;
 						}
 					}
-					else if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.MODIFY))
+					else if (m_iCWMBuilder.ActiveProperties.ActionType.Equals(BuildProperties.tActionType.atSYNCHRONIZE))
 					{
 						if (! m_iPlugin.AssignUpdateProperties(prov))
 						{
@@ -244,7 +244,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 						}
 					}
 					break;
-				case tModePluginBuilder.CMS:
+				case tModePluginBuilder.UMBUI:
 					break;
 				}
 			}

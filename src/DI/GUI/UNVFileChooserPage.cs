@@ -29,7 +29,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 	private System.ComponentModel.IContainer components;
 
 	/// <summary>
-	/// CMS mode keeps the designer title.
+	/// UMBUI mode keeps the designer title.
 	/// </summary>
 	public UNVFileChooserPage (IDesignerSdkWrapper iDesignerWrapper, UniverseBuilder iCWMBuilder, tModePluginBuilder mode)
 	{
@@ -41,11 +41,11 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 
 		switch (mode)
 		{
-			case tModePluginBuilder.DI_UNV:
+			case tModePluginBuilder.COMUI:
 				m_titleLabel.Text = ResourceMgr.ID_UFCP_TITLELABEL_COM;
 				break;
 
-			case tModePluginBuilder.DI_CXT:
+			case tModePluginBuilder.DIUI:
 				m_titleLabel.Text = ResourceMgr.ID_UFCP_TITLELABEL_DI;
 				break;
 		}
@@ -193,18 +193,18 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 	}
 
  	/// <summary>
- 	/// The text box is cleared only outside CMS when no universe has been chosen yet. A previous
+ 	/// The text box is cleared only outside UMBUI when no universe has been chosen yet. A previous
  	/// choice stays visible.
  	/// </summary>
  	private void initData ()
 	{
 		Cursor.Current = Cursors.WaitCursor; 
 		// If creating repository from scratch 
-		if (!m_tModePluginBuilder.Equals(tModePluginBuilder.CMS)&&m_iCWMBuilder.ActiveProperties.UniverseFile.Length==0) 
+		if (!m_tModePluginBuilder.Equals(tModePluginBuilder.UMBUI)&&m_iCWMBuilder.ActiveProperties.UniverseFile.Length==0) 
 				m_tbFileChooser.Text = "";
 		// This reset lets the browse handler detect that nothing was picked.
 		m_openFileDialog.FileName = "";
-		m_openFileDialog.InitialDirectory = this.m_iDesignerWrapper.GetInstallDirectory(DsDirectoryID.OBJECT_FOLDERS_ID_DATASOURCE);
+		m_openFileDialog.InitialDirectory = this.m_iDesignerWrapper.GetInstallDirectory(DsDirectoryID.dsUniverseDirectory);
 		Cursor.Current = Cursors.Default;
 	}
 
@@ -245,12 +245,12 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 				// creating reference file name
 				string szReferenceFile = m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath+"\\"+m_iCWMBuilder.ActiveProperties.ActiveDatabase+"_"+m_iCWMBuilder.ActiveProperties.UniverseName+".xml";
 				// assigning CWM reference file Name				
-				if (m_iCWMBuilder.ActiveProperties.ReferenceFileType.Equals(BuildProperties.tReferenceFileType.DEFAULT))
+				if (m_iCWMBuilder.ActiveProperties.ReferenceFileType.Equals(BuildProperties.tReferenceFileType.rfDefault))
 					m_iCWMBuilder.ActiveProperties.ReferenceFile=szReferenceFile;
 			}
 		}
 		// For example, path "C:\refs", database "Oracle" and universe "Sales" give
-		// "C:\refs\Oracle_Sales.xml". This is applied only for the DEFAULT type, so a user-chosen
+		// "C:\refs\Oracle_Sales.xml". This is applied only for the rfDefault type, so a user-chosen
 		// reference file is kept.
 		return result;
 	}

@@ -9,7 +9,6 @@ using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 
 using BusinessObjects.Forms;
-using BusinessObjects.ComponentModel;
 
 using GlacialComponents.Controls.GTLCommon;
 using GlacialComponents.Controls.GlacialTreeList;
@@ -18,20 +17,13 @@ using GlacialComponents.Controls.GlacialTreeList;
 using BusinessObjects.Bridges.PluginInterface;
 using BusinessObjects.Bridges.Plugin.Common.GUI;
 using BusinessObjects.Bridges.Plugin.Common.Tools;
-using BusinessObjects.Bridges.Plugin.Common.Tools.Job;
-using BusinessObjects.Bridges.Plugin.Common.Tools.Log;
+using static BusinessObjects.Bridges.Plugin.Common.Tools.Job;
 using BusinessObjects.Bridges.Plugin.DI;
-using BusinessObjects.Bridges.Plugin.DI.File;
-using BusinessObjects.Bridges.Plugin.DI.File.Ram;
-using BusinessObjects.Bridges.Plugin.DI.Framework;
 using BusinessObjects.Bridges.Plugin.DI.GUI;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
 
 using BusinessObjects.Bridges.Common;
 using BusinessObjects.Bridges.Common.Parser;
-using BusinessObjects.Bridges.Common.Parser.Path;
-using BusinessObjects.Bridges.Common.Tools.Log;
-using BusinessObjects.Bridges.Common.Windows.Forms.Dialogs;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Common.DesignerSdkWrapper;
 
@@ -147,11 +139,11 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
             // Any other mode keeps the title set in InitializeComponent.
             switch (mode)
             {
-                case tModePluginBuilder.MODE_DI :
+                case tModePluginBuilder.DIUI :
                     m_titleLabel.Text = ResourceMgr.ID_UUCEP_TITLELABEL_DI;
                     break;
 
-                case tModePluginBuilder.MODE_COM :
+                case tModePluginBuilder.COMUI :
                     m_titleLabel.Text = ResourceMgr.ID_UUCEP_TITLELABEL_COM;
                     break;
 
@@ -268,7 +260,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			gtlColumn1.Width = 400;
 			this.m_BOTreeList.Columns.AddRange(new GlacialComponents.Controls.GlacialTreeList.GTLColumn[] {
                                                                                                              gtlColumn1});
-			this.m_BOTreeList.GridLines = GlacialComponents.Controls.GTLCommon.GridLines.None;
+			this.m_BOTreeList.GridLines = GlacialComponents.Controls.GTLCommon.GridLines.glNone;
 			this.m_BOTreeList.HotTrackingColor = System.Drawing.SystemColors.HotTrack;
 			this.m_BOTreeList.ImageList = this.m_treeImageList;
 			this.m_BOTreeList.Location = new System.Drawing.Point(272, 88);
@@ -298,7 +290,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			gtlColumn2.Width = 400;
 			this.m_CWMTreeList.Columns.AddRange(new GlacialComponents.Controls.GlacialTreeList.GTLColumn[] {
                                                                                                                gtlColumn2});
-			this.m_CWMTreeList.GridLines = GlacialComponents.Controls.GTLCommon.GridLines.None;
+			this.m_CWMTreeList.GridLines = GlacialComponents.Controls.GTLCommon.GridLines.glNone;
 			this.m_CWMTreeList.HotTrackingColor = System.Drawing.SystemColors.HotTrack;
 			this.m_CWMTreeList.ImageList = this.m_treeImageList;
 			this.m_CWMTreeList.Location = new System.Drawing.Point(8, 88);
@@ -516,7 +508,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		{
 			m_iCWMBuilder.createCWMTreeDataObjectForCreation(m_iCWMBuilder.ActiveProperties.CWMFile, m_iCWMBuilder.ActiveProperties.ActiveDatabase);
 			
-			bool bRes = m_iCWMBuilder.createBOTreeDataObjectForUpdate(m_iCWMBuilder.ActiveProperties.CWMFile, m_iCWMBuilder.ActiveProperties.UniverseFile, m_iCWMBuilder.ActiveProperties.UniverseName, m_iCWMBuilder.ActiveProperties.ReferenceFile, m_iCWMBuilder.ActiveProperties.ReferenceFile, m_iCWMBuilder.ActiveProperties.Action, m_iDesignerWrapper, m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath);
+			bool bRes = m_iCWMBuilder.createBOTreeDataObjectForUpdate(m_iCWMBuilder.ActiveProperties.CWMFile, m_iCWMBuilder.ActiveProperties.UniverseFile, m_iCWMBuilder.ActiveProperties.UniverseName, m_iCWMBuilder.ActiveProperties.ReferenceFile, m_iCWMBuilder.ActiveProperties.ReferenceFile, m_iCWMBuilder.ActiveProperties.ActionType, m_iDesignerWrapper, m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath);
 			if( bRes )
 			{
 				m_iCWMBuilder.compareCWM_To_Universe();

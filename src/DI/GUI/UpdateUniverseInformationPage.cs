@@ -7,7 +7,6 @@ using BusinessObjects.Bridges.PluginInterface;
 using BusinessObjects.Bridges.Common.Windows.Forms.Wizard;
 using BusinessObjects.Bridges.Common;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
-using BusinessObjects.Bridges.Common.Tools;
 
 namespace BusinessObjects.Bridges.Plugin.DI.GUI
 {
@@ -35,14 +34,14 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			InitializeComponent();
 			m_tModePluginBuilder = mode;
 			// This must run after InitializeComponent, which sets the designer title. Only
-			// TABLE_UPDATE and THEME_UPDATE replace it; any other mode, including DI_UPDATE, keeps
+			// COMUI and DIUI replace it; any other mode, including UMBUI, keeps
 			// the designer title.
 			switch (mode) 
 			{
-				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.TABLE_UPDATE : 
+				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.COMUI : 
 					this.m_titleLabel.Text = ResourceMgr.ID_UUIP_TITLELABEL_COM;
 					break;
-				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.THEME_UPDATE : 
+				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.DIUI : 
 					this.m_titleLabel.Text = ResourceMgr.ID_UUIP_TITLELABEL_DI;
 					break;
 			}

@@ -28,14 +28,14 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		{
 			m_iCWMBuilder = iCWMBuilder;
 			InitializeComponent();
-			// Only TABLE_UPDATE and THEME_UPDATE replace the designer title; any other mode keeps
+			// Only COMUI and DIUI replace the designer title; any other mode keeps
 			// it.
 			switch (mode) 
 			{
-				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.TABLE_UPDATE : 
+				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.COMUI : 
 					this.m_titleLabel.Text = ResourceMgr.ID_UURP_TITLELABEL_COM;
 					break;
-				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.THEME_UPDATE : 
+				case BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.DIUI : 
 					this.m_titleLabel.Text = ResourceMgr.ID_UURP_TITLELABEL_DI;
 					break;
 			}

@@ -20,15 +20,15 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		{
 			InitializeComponent();
 
-			// Every page after the welcome page gets DI_UPDATE. The information and summary pages
+			// Every page after the welcome page gets UMBUI. The information and summary pages
 			// therefore keep their designer titles, "Step 3/4" and "Step 4/4", instead of the
-			// TABLE_UPDATE or THEME_UPDATE variants.
+			// COMUI or DIUI variants.
 			Controls.AddRange(new Control[] {
 									    new UpdateUniverseWelcomePage(),
-										new UNVFileChooserPage(iDesignerWrapper,iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.DI_UPDATE),
-										new UpdateUniverseChooseElementsPage(iDesignerWrapper,iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.DI_UPDATE),
-										new UpdateUniverseInformationPage(iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.DI_UPDATE),
-										new UpdateUniverseResumePage(iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.DI_UPDATE)
+										new UNVFileChooserPage(iDesignerWrapper,iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.UMBUI),
+										new UpdateUniverseChooseElementsPage(iDesignerWrapper,iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.UMBUI),
+										new UpdateUniverseInformationPage(iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.UMBUI),
+										new UpdateUniverseResumePage(iCWMBuilder, BusinessObjects.Bridges.PluginInterface.tModePluginBuilder.UMBUI)
 									});
 			
 		}

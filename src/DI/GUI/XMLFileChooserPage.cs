@@ -27,22 +27,22 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			InitializeComponent();
             m_tModePluginBuilder = mode;
             m_iCWMBuilder = iCWMBuilder;
-            // Only BUILD_UNIVERSE changes the title. Merge, compare and other build action types
+            // Only COMUI changes the title. UMBUI, DIUI and other build action types
             // keep the designer title.
             switch(mode)
             {
-                case (tModePluginBuilder.BUILD_UNIVERSE)://build
-                    if(((UniverseBuilderInterface.BuildProperties.tActionType)m_iCWMBuilder.ActiveProperties.ActionType).Equals(UniverseBuilderInterface.BuildProperties.tActionType.CREATE_UNV))
+                case (tModePluginBuilder.COMUI)://build
+                    if(((UniverseBuilderInterface.BuildProperties.tActionType)m_iCWMBuilder.ActiveProperties.ActionType).Equals(UniverseBuilderInterface.BuildProperties.tActionType.atBUILD))
                     {
                         m_titleLabel.Text = ResourceMgr.ID_XMLFCP_UNV_CREATE;
                     }
-                    else if(((UniverseBuilderInterface.BuildProperties.tActionType)m_iCWMBuilder.ActiveProperties.ActionType).Equals(UniverseBuilderInterface.BuildProperties.tActionType.UPDATE_UNV))
+                    else if(((UniverseBuilderInterface.BuildProperties.tActionType)m_iCWMBuilder.ActiveProperties.ActionType).Equals(UniverseBuilderInterface.BuildProperties.tActionType.atSYNCHRONIZE))
                     {
                         m_titleLabel.Text = ResourceMgr.ID_XMLFCP_UNV_UPDATE;
                     }
                     break;
-                case (tModePluginBuilder.MERGE_UNIVERSES):
-                case (tModePluginBuilder.COMPARE_UNIVERSES):
+                case (tModePluginBuilder.UMBUI):
+                case (tModePluginBuilder.DIUI):
                     break;
              }
 
@@ -143,11 +143,11 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
             switch (this.m_tModePluginBuilder)
             {
                 
-                case (tModePluginBuilder.MERGE_UNIVERSES):
+                case (tModePluginBuilder.UMBUI):
                     Wizard.SetWizardButtons(BusinessObjects.Bridges.Common.Windows.Forms.Wizard.WizardButton.Back | BusinessObjects.Bridges.Common.Windows.Forms.Wizard.WizardButton.Finish);
                     break;
-                case (tModePluginBuilder.BUILD_UNIVERSE): //build
-                case (tModePluginBuilder.COMPARE_UNIVERSES):
+                case (tModePluginBuilder.COMUI): //build
+                case (tModePluginBuilder.DIUI):
                     {
                         Wizard.SetWizardButtons(BusinessObjects.Bridges.Common.Windows.Forms.Wizard.WizardButton.Back | BusinessObjects.Bridges.Common.Windows.Forms.Wizard.WizardButton.Next);
                         break;

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace PluginTests
+{
+	/// <summary>
+	/// Drives the modal dialogs that the plug-in opens with ShowDialog: a timer, running inside
+	/// the dialog's message loop, hands the newest open form to each step in turn. A step runs
+	/// once its form is on top, so a step may open a nested dialog that the next step handles.
+	/// After half a minute every form left open is cancelled, so a test fails instead of hanging.
+	/// </summary>
+	internal sealed class Ui
+	{
+		private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+		private readonly Timer m_timer = new Timer();
+		private DateTime m_deadline = DateTime.Now.AddSeconds(30);
+
+		/// <summary>Steps not run yet; zero once the dialogs went as the test planned.</summary>
+		public int Remaining { get { return m_steps.Count; } }
+
+		/// <summary>Messages of the message boxes that the steps closed, in order.</summary>
+		public readonly List<string> Messages = new List<string>();
+
+		public Ui()
+		{
+			m_timer.Interval = 50;
+			m_timer.Tick += OnTick;
+			m_timer.Start();
+		}
+
+		/// <summary>Runs act on the newest form once it is a T.</summary>
+		public Ui On<T>(Action<T> act) where T : Form
+		{
+			m_steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+			return this;
+		}
+
+		/// <summary>Closes the message box on top, keeping its text.</summary>
+		public Ui MessageBox()
+		{
+			m_steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(IsMessageBox, f =>
+			{
+				Messages.Add(string.Join(" ", All(f).OfType<Label>().Select(l => l.Text)) + TextOf(f));
+				f.Close();
+			}));
+			return this;
+		}
+
+		/// <summary>Clicks the named button of the form, as the user would.</summary>
+		public static void Click(Control form, string buttonName)
+		{
+			((Button)Find(form, buttonName)).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>The control of that name anywhere below root, or null.</summary>
+		public static Control Find(Control root, string name)
+		{
+			return All(root).FirstOrDefault(c => c.Name == name);
+		}
+
+		/// <summary>Every control below root, depth first.</summary>
+		public static IEnumerable<Control> All(Control root)
+		{
+			foreach (Control c in root.Controls)
+			{
+				yield return c;
+				foreach (Control d in All(c))
+					yield return d;
+			}
+		}
+
+		/// <summary>The wizard page on show.</summary>
+		public static Control Page(Form wizard)
+		{
+			return wizard.Controls.Cast<Control>().Last(c => c.Visible && c.GetType().Name.EndsWith("Page"));
+		}
+
+		private static bool IsMessageBox(Form f)
+		{
+			return f.GetType().Name.Contains("MessageBox");
+		}
+
+		private static string TextOf(Form f)
+		{
+			// Mono's message box paints its text rather than holding it in a label.
+			var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			return field == null ? "" : (string)field.GetValue(f);
+		}
+
+		private void OnTick(object sender, EventArgs e)
+		{
+			Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+			if (DateTime.Now > m_deadline)
+			{
+				m_timer.Stop();
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+				{
+					f.DialogResult = DialogResult.Cancel;
+					f.Close();
+				}
+				return;
+			}
+			if (m_steps.Count == 0)
+			{
+				// Kept on while a form is open, so the deadline still covers a dialog left open.
+				if (top == null)
+					m_timer.Stop();
+				return;
+			}
+			if (top == null || !m_steps.Peek().Key(top))
+				return;
+			// Taken off before it runs: a nested dialog it opens is handled by the next step.
+			m_steps.Dequeue().Value(top);
+		}
+	}
+}
