@@ -142,6 +142,7 @@ namespace ExampleHost
 		/// </summary>
 		private ProviderCollection pickProviders(XmlDocument tree)
 		{
+			ProviderCollection picked = null;
 			using (Form dialog = new Form())
 			{
 				ProviderListControl list = new ProviderListControl();
@@ -153,11 +154,14 @@ namespace ExampleHost
 				ok.Text = "OK";
 				ok.Dock = DockStyle.Bottom;
 				ok.DialogResult = DialogResult.OK;
+				// Read while the tree is still shown: it may forget its selection once closed.
+				ok.Click += delegate { picked = list.SelectedProviders; };
 				dialog.Text = "Providers";
+				dialog.ClientSize = new System.Drawing.Size(400, 300);
 				dialog.Controls.Add(list);
 				dialog.Controls.Add(ok);
 				dialog.AcceptButton = ok;
-				return (dialog.ShowDialog(m_window) == DialogResult.OK) ? list.SelectedProviders : null;
+				return (dialog.ShowDialog(m_window) == DialogResult.OK) ? picked : null;
 			}
 		}
 

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
+// The dialogs share the one display and Application.OpenForms, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PluginTests
 {
 	/// <summary>
@@ -75,7 +78,13 @@ namespace PluginTests
 		/// <summary>The wizard page on show.</summary>
 		public static Control Page(Form wizard)
 		{
-			return wizard.Controls.Cast<Control>().Last(c => c.Visible && c.GetType().Name.EndsWith("Page"));
+			return wizard.Controls.OfType<BusinessObjects.Bridges.Common.Windows.Forms.Wizard.WizardPage>().Single(c => c.Visible);
+		}
+
+		/// <summary>Sets the text of the named text box of the page on show.</summary>
+		public static void Type(Form wizard, string textBoxName, string text)
+		{
+			Find(Page(wizard), textBoxName).Text = text;
 		}
 
 		private static bool IsMessageBox(Form f)
