@@ -1,5 +1,7 @@
 using System;
 using BusinessObjects.Bridges.Plugin.DI;
+using BusinessObjects.Bridges.Plugin.DI.GUI;
+using BusinessObjects.Bridges.PluginInterface;
 using Xunit;
 
 namespace PluginTests
@@ -23,6 +25,17 @@ namespace PluginTests
 		public void UnknownKeyGivesQuestionMarks()
 		{
 			Assert.Equal("???", ResourceMgr.GetLabel("ID_NOT_A_KEY"));
+		}
+
+		[Fact]
+		public void PageShowsItsTextsFromResourceMgr()
+		{
+			// Created as the connect wizard creates it: its localizer replaces the designer texts.
+			XMLFileChooserPage page = new XMLFileChooserPage(new PluginImplementation().Builder, tModePluginBuilder.UMBUI);
+
+			Assert.Equal(ResourceMgr.ID_XMLFCP_TITLE, Ui.Find(page, "m_titleLabel").Text);
+			Assert.Equal(ResourceMgr.ID_XMLFCP_SUBTITLE, Ui.Find(page, "m_subtitleLabel").Text);
+			Assert.NotEqual("Select a Xml source file, then click Finish.", ResourceMgr.ID_XMLFCP_SUBTITLE);
 		}
 	}
 }

@@ -19,6 +19,7 @@ namespace PluginTests
 		private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 		private readonly Timer m_timer = new Timer();
 		private DateTime m_deadline = DateTime.Now.AddSeconds(30);
+		private bool m_running;
 
 		/// <summary>Steps not run yet; zero once the dialogs went as the test planned.</summary>
 		public int Remaining { get { return m_steps.Count; } }
@@ -119,10 +120,17 @@ namespace PluginTests
 					m_timer.Stop();
 				return;
 			}
-			if (top == null || !m_steps.Peek().Key(top))
+			if (m_running || top == null || !m_steps.Peek().Key(top))
 				return;
-			// Taken off before it runs: a nested dialog it opens is handled by the next step.
-			m_steps.Dequeue().Value(top);
+			// Run from the form's message loop, not inside this tick: Mono fires no tick of a
+			// timer while its handler runs, and a nested dialog of the step needs the next one.
+			Action<Form> step = m_steps.Dequeue().Value;
+			m_running = true;
+			top.BeginInvoke((MethodInvoker)delegate
+			{
+				m_running = false;
+				step(top);
+			});
 		}
 	}
 }

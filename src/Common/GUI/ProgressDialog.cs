@@ -36,16 +36,25 @@ namespace BusinessObjects.Bridges.Plugin.Common.GUI
             InitializeComponent();
             this.Text = Application.ProductName;
 
-            // The job starts in the constructor, so work begins before the dialog is shown.
+            // The job is made here and started when the dialog loads (OnLoad), so its end always
+            // reaches a dialog that is shown and can close.
             m_pJob = new Job("LongOperation", _myFunc);
             m_pJob.StatusUpdate += new Job.StatusUpdateEventHandler(this.UpdateJobInformation);
             m_thread = new Thread(new ThreadStart(m_pJob.Execute));
             m_thread.Name = szThreadName;
             // A background thread does not keep the process alive once foreground threads end.
             m_thread.IsBackground = true;
-            m_thread.Start();
         }
         #endregion
+
+        /// <summary>
+        /// Starts the job once the dialog has its window, so the job's last status can close it.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            m_thread.Start();
+        }
         #region Job Azynchronous Event Handler
 
         /// <summary>
