@@ -117,6 +117,46 @@ namespace PluginTests
 		}
 
 		[Fact]
+		public void ConnectWizardRefusesAMissingFile()
+		{
+			bool stayed = false;
+			Ui ui = new Ui().On<ConnectWizard>(w =>
+			{
+				Ui.Click(w, "m_nextButton");
+				Ui.Type(w, "m_tbFileChooser", Path.Combine(m_ws.Folder, "missing.xml"));
+				Ui.Click(w, "m_finishButton");
+			}).MessageBox().On<ConnectWizard>(w =>
+			{
+				stayed = w.Visible;
+				Ui.Click(w, "m_cancelButton");
+			});
+
+			Assert.False(m_host.GetProviders(m_ws.Designer, new XmlDocument()));
+
+			Assert.True(stayed);
+			Assert.Equal(ResourceMgr.ID_ERROR_XMLFCP_FILE_NOT_EXIST, ui.Messages.Single().Trim());
+		}
+
+		[Fact]
+		public void BuildUmbuiNeedsExactlyOneDatabaseProvider()
+		{
+			ProviderCollection none = new ProviderCollection();
+			ProviderCollection two = new ProviderCollection();
+			two.Add(new Provider("SALES", "Database", ""));
+			two.Add(new Provider("HR", "Database", ""));
+			ProviderCollection file = new ProviderCollection();
+			file.Add(new Provider("CWM_File", "CWM_File", m_sample));
+			Ui ui = new Ui().MessageBox().MessageBox();
+
+			Assert.False(m_host.BuildUniverse(tModePluginBuilder.UMBUI, m_ws.Designer, IntPtr.Zero, none));
+			Assert.False(m_host.BuildUniverse(tModePluginBuilder.UMBUI, m_ws.Designer, IntPtr.Zero, two));
+			Assert.False(m_host.BuildUniverse(tModePluginBuilder.UMBUI, m_ws.Designer, IntPtr.Zero, file));
+
+			Assert.Equal(new[] { ResourceMgr.ID_ERROR_INFOPROVIDER, ResourceMgr.ID_ERROR_MULTIINFOPROVIDER }, ui.Messages.Select(m => m.Trim()));
+			Assert.Equal(BuildProperties.tActionType.atBYPASS, m_plugin.Builder.ActiveProperties.ActionType);
+		}
+
+		[Fact]
 		public void BuildUmbuiFromTheHostsProvider()
 		{
 			XmlDocument tree = new XmlDocument();
