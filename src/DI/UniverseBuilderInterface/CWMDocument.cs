@@ -238,19 +238,11 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 		/// </summary>
 		private static void addProperties(TreeDataObject node, Dictionary<string, string> tags)
 		{
-			addProperty(node, tag(tags, "Business_Name"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSNAME);
-			addProperty(node, tag(tags, "Business_Description"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSDESCRIPTION);
-			addProperty(node, tag(tags, "Description"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_TECHNICALDESCRIPTION);
-			addProperty(node, tag(tags, "Mapping"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_MAPPING);
-			addProperty(node, tag(tags, "Lineage"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_LINEAGE);
-		}
-
-		private static void addProperty(TreeDataObject node, string value, TreeDataObject.tTreeDataObjectType type)
-		{
-			if (!string.IsNullOrEmpty(value))
-			{
-				node.addChild(new TreeDataObject(value, type));
-			}
+			node.addProperty(tag(tags, "Business_Name"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSNAME);
+			node.addProperty(tag(tags, "Business_Description"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSDESCRIPTION);
+			node.addProperty(tag(tags, "Description"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_TECHNICALDESCRIPTION);
+			node.addProperty(tag(tags, "Mapping"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_MAPPING);
+			node.addProperty(tag(tags, "Lineage"), TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_LINEAGE);
 		}
 
 		private static TreeDataObject.tTreeDataObjectType columnType(string usage)
@@ -280,22 +272,10 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 			TreeDataObject table = detail.Parent;
 			if (parts.Length >= 2)
 			{
-				TreeDataObject schema = parts.Length == 3 ? findChild(database, parts[0], false) : table.Parent;
-				table = schema == null ? null : findChild(schema, parts[parts.Length - 2], true);
+				TreeDataObject schema = parts.Length == 3 ? database.getChild(parts[0], false) : table.Parent;
+				table = schema == null ? null : schema.getChild(parts[parts.Length - 2], true);
 			}
-			return table == null ? null : findChild(table, parts[parts.Length - 1], false);
-		}
-
-		private static TreeDataObject findChild(TreeDataObject parent, string name, bool bTable)
-		{
-			foreach (TreeDataObject child in parent.ChildNodes)
-			{
-				if (child.Name == name && (!bTable || child.isTable) && !child.isProperty)
-				{
-					return child;
-				}
-			}
-			return null;
+			return table == null ? null : table.getChild(parts[parts.Length - 1], false);
 		}
 
 		#endregion

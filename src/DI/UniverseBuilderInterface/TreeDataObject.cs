@@ -247,6 +247,32 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 			return null;
 		}
 
+		/// <summary>
+		/// The first child of that name that is not a property leaf (with bTable, a table), or null.
+		/// </summary>
+		internal TreeDataObject getChild(string name, bool bTable)
+		{
+			foreach (TreeDataObject child in m_childNodes)
+			{
+				if (child.Name == name && (!bTable || child.isTable) && !child.isProperty)
+				{
+					return child;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Adds a property leaf of that kind named by the value, unless the value is empty.
+		/// </summary>
+		internal void addProperty(string value, tTreeDataObjectType type)
+		{
+			if (!string.IsNullOrEmpty(value))
+			{
+				addChild(new TreeDataObject(value, type));
+			}
+		}
+
 		/// <summary>Whether the element is a table or a fact table.</summary>
 		internal bool isTable
 		{

@@ -234,7 +234,8 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 					{
 						continue;
 					}
-					TreeDataObject table = findTable(database, select[0], select[1]);
+					TreeDataObject schema = database.getChild(select[0], false);
+					TreeDataObject table = schema != null ? schema.getChild(select[1], true) : null;
 					if (table == null)
 					{
 						table = placeClass(database, select[0], select[1], false, universeClass);
@@ -370,14 +371,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 		/// </summary>
 		private TreeDataObject placeClass(TreeDataObject database, string szSchema, string szTable, bool bFact, UniverseClass universeClass)
 		{
-			TreeDataObject schema = null;
-			foreach (TreeDataObject child in database.ChildNodes)
-			{
-				if (child.Name == szSchema)
-				{
-					schema = child;
-				}
-			}
+			TreeDataObject schema = database.getChild(szSchema, false);
 			if (schema == null)
 			{
 				schema = database.addChild(new TreeDataObject(szSchema, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_SCHEMA));
@@ -404,36 +398,10 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 			{
 				node.addChild(new TreeDataObject(item.Name, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSNAME));
 			}
-			addProperty(node, item.Description, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSDESCRIPTION);
-			addProperty(node, item.TechnicalDescription, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_TECHNICALDESCRIPTION);
-			addProperty(node, item.Mapping, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_MAPPING);
-			addProperty(node, item.Lineage, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_LINEAGE);
-		}
-
-		private static void addProperty(TreeDataObject node, string value, TreeDataObject.tTreeDataObjectType type)
-		{
-			if (value.Length != 0)
-			{
-				node.addChild(new TreeDataObject(value, type));
-			}
-		}
-
-		private static TreeDataObject findTable(TreeDataObject database, string szSchema, string szTable)
-		{
-			foreach (TreeDataObject schema in database.ChildNodes)
-			{
-				if (schema.Name == szSchema)
-				{
-					foreach (TreeDataObject table in schema.ChildNodes)
-					{
-						if (table.Name == szTable)
-						{
-							return table;
-						}
-					}
-				}
-			}
-			return null;
+			node.addProperty(item.Description, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_BUSINESSDESCRIPTION);
+			node.addProperty(item.TechnicalDescription, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_TECHNICALDESCRIPTION);
+			node.addProperty(item.Mapping, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_MAPPING);
+			node.addProperty(item.Lineage, TreeDataObject.tTreeDataObjectType.tDATAOBJECTTYPE_PROPERTY_LINEAGE);
 		}
 
 		/// <summary>
