@@ -11,32 +11,13 @@ namespace BusinessObjects.Localization
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class LocalizerAttribute : Attribute
 	{
-		#region Member Variables
-
-		private string m_name;
-
-		#endregion
-
 		#region Constructors
 
 		/// <summary>
-		/// Names the localizer class.
+		/// Names the localizer class; the stand-in TextLocalizer finds it by its type name.
 		/// </summary>
 		public LocalizerAttribute(string name)
 		{
-			m_name = name;
-		}
-
-		#endregion
-
-		#region Properties
-
-		/// <summary>
-		/// The localizer's name.
-		/// </summary>
-		public string Name
-		{
-			get { return m_name; }
 		}
 
 		#endregion

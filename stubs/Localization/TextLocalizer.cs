@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 
 using BusinessObjects.Localization;
@@ -12,10 +11,8 @@ namespace BusinessObjects.Forms
 {
 	/// <summary>
 	/// Holds a label key for each control given to <see cref="SetTextID"/>. At EndInit it creates
-	/// the localizer class (the type named <see cref="LocalizerType"/>, or failing that the
-	/// class marked [Localizer] with <see cref="LocalizerName"/>, looked up in the assembly of the
-	/// hosting control's type, then in those of its base types) and sets each control's Text to
-	/// the localizer's label for its key.
+	/// the localizer class (the type named <see cref="LocalizerType"/> in the assembly of the
+	/// hosting control's type) and sets each control's Text to the localizer's label for its key.
 	/// </summary>
 	public class TextLocalizer : Component, ISupportInitialize
 	{
@@ -98,37 +95,13 @@ namespace BusinessObjects.Forms
 			}
 		}
 
+		/// <summary>
+		/// The LocalizerType class of the hosting control's assembly; it may be internal.
+		/// </summary>
 		private ILocalizer createLocalizer()
 		{
-			// The hosting type's own assembly first, then those of its base types down to the
-			// Windows Forms ones, so a class derived from a localized control elsewhere still works.
-			for (Type hostType = m_hostingControl.GetType(); hostType.Assembly != typeof(Control).Assembly; hostType = hostType.BaseType)
-			{
-				Type type = findLocalizerType(hostType.Assembly);
-				if (type != null)
-				{
-					return (ILocalizer)Activator.CreateInstance(type, true);
-				}
-			}
-			throw new TypeLoadException("No localizer class '" + m_localizerType + "' named '" + m_localizerName + "' found for " + m_hostingControl.GetType().FullName + ".");
-		}
-
-		private Type findLocalizerType(Assembly assembly)
-		{
-			Type type = (m_localizerType == null) ? null : assembly.GetType(m_localizerType, false);
-			if (type != null)
-			{
-				return type;
-			}
-			foreach (Type candidate in assembly.GetTypes())
-			{
-				LocalizerAttribute attribute = (LocalizerAttribute)Attribute.GetCustomAttribute(candidate, typeof(LocalizerAttribute));
-				if (attribute != null && attribute.Name == m_localizerName && typeof(ILocalizer).IsAssignableFrom(candidate))
-				{
-					return candidate;
-				}
-			}
-			return null;
+			Type type = m_hostingControl.GetType().Assembly.GetType(m_localizerType, true);
+			return (ILocalizer)Activator.CreateInstance(type, true);
 		}
 
 		#endregion
