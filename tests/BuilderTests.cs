@@ -69,6 +69,8 @@ namespace PluginTests
 			Assert.Equal(100, last);
 			Assert.Equal(Type.tDATAOBJECTTYPE_DATABASE, root.ChildNodes.Single().Type);
 			Assert.Equal(Type.tDATAOBJECTTYPE_FACT, Workspace.Find(root, "ORDERS").Type);
+			// CUSTOMER's primary key refers to CUST_ID, which stays one column.
+			Assert.Equal(new[] { "CUST_ID", "CUST_NAME", "CUST_PHONE" }, Workspace.Find(root, "CUSTOMER").ChildNodes.Where(c => c.isColumn).Select(c => c.Name));
 			Assert.Equal(Type.tDATAOBJECTTYPE_MEASURE, Workspace.Find(root, "AMOUNT").Type);
 			TreeDataObject phone = Workspace.Find(root, "CUST_PHONE");
 			Assert.Equal(Type.tDATAOBJECTTYPE_DETAIL, phone.Type);

@@ -186,7 +186,8 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 
 		/// <summary>
 		/// The elements of that local name held by an element, not counting those held by the
-		/// catalogs, schemas, tables and columns inside it.
+		/// catalogs, schemas, tables and columns inside it, nor references to another element
+		/// (xmi.idref).
 		/// </summary>
 		private static List<XmlElement> ownedElements(XmlElement parent, string localName)
 		{
@@ -198,7 +199,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface
 				{
 					continue;
 				}
-				if (child.LocalName == localName)
+				if (child.LocalName == localName && !child.HasAttribute("xmi.idref"))
 				{
 					found.Add(child);
 				}
