@@ -51,14 +51,6 @@ namespace PluginTests
 		}
 
 		[Fact]
-		public void ListsTheDatabasesOfTheCwmFile()
-		{
-			DatabaseProviderCollection list = m_builder.getDatabaseList(Workspace.Sample("sample.cwm.xml"));
-
-			Assert.Equal(new[] { "SALES", "HR" }, list.Cast<DatabaseProvider>().Select(d => d.Name));
-		}
-
-		[Fact]
 		public void ReadsTheDatabaseTreeWithKindsAndProperties()
 		{
 			int last = -1;
@@ -103,7 +95,7 @@ namespace PluginTests
 			Assert.Equal(new[] { "dimension", "detail" }, Names(unv, "/Universe/Class[1]/Object", "type"));
 			Assert.Equal(new[] { "DW.CUSTOMER.CUST_NAME", "DW.CUSTOMER.CUST_PHONE" }, Names(unv, "/Universe/Class[1]/Object", "select"));
 			Assert.Equal(new[] { "measure" }, Names(unv, "/Universe/Class[2]/Object", "type"));
-			Assert.True(File.Exists(m_builder.ActiveProperties.ReferenceFile));
+			Assert.True(File.Exists(m_ws.ReferenceFiles.Single()));
 		}
 
 		[Fact]

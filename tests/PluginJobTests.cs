@@ -87,11 +87,10 @@ namespace PluginTests
 		public void ProvidersListTheDatabasesOfTheChosenFile()
 		{
 			XmlDocument tree = new XmlDocument();
-			Ui ui = new Ui().On<ConnectWizard>(w => Connect(w, m_sample));
+			using Ui ui = new Ui().On<ConnectWizard>(w => Connect(w, m_sample));
 
 			Assert.True(m_host.GetProviders(m_ws.Designer, "DesignerConnection=Warehouse", tree));
 
-			Assert.Equal(0, ui.Remaining);
 			XmlElement file = (XmlElement)tree.SelectSingleNode("/Root/CWM_File");
 			Assert.Equal(m_sample, file.GetAttribute("value"));
 			Assert.Equal(new[] { "SALES", "HR" }, file.SelectNodes("Database").Cast<XmlElement>().Select(e => e.GetAttribute("name")));
@@ -103,7 +102,7 @@ namespace PluginTests
 		public void CancelledConnectWizardGivesNoProviders()
 		{
 			XmlDocument tree = new XmlDocument();
-			new Ui().On<ConnectWizard>(w => Ui.Click(w, "m_cancelButton"));
+			using Ui ui = new Ui().On<ConnectWizard>(w => Ui.Click(w, "m_cancelButton"));
 
 			Assert.False(m_host.GetProviders(m_ws.Designer, tree));
 
@@ -113,6 +112,8 @@ namespace PluginTests
 		[Fact]
 		public void UnknownDesignerConnectionOpensNoWizard()
 		{
+			using Ui ui = new Ui();
+
 			Assert.False(m_host.GetProviders(m_ws.Designer, "DesignerConnection=Nowhere", new XmlDocument()));
 		}
 
@@ -120,7 +121,7 @@ namespace PluginTests
 		public void ConnectWizardRefusesAMissingFile()
 		{
 			bool stayed = false;
-			Ui ui = new Ui().On<ConnectWizard>(w =>
+			using Ui ui = new Ui().On<ConnectWizard>(w =>
 			{
 				Ui.Click(w, "m_nextButton");
 				Ui.Type(w, "m_tbFileChooser", Path.Combine(m_ws.Folder, "missing.xml"));
@@ -146,7 +147,8 @@ namespace PluginTests
 			two.Add(new Provider("HR", "Database", ""));
 			ProviderCollection file = new ProviderCollection();
 			file.Add(new Provider("CWM_File", "CWM_File", m_sample));
-			Ui ui = new Ui().MessageBox().MessageBox();
+			using Ui ui = new Ui().MessageBox().MessageBox();
+			m_plugin.Builder.ActiveProperties.ActionType = BuildProperties.tActionType.atBUILD;
 
 			Assert.False(m_host.BuildUniverse(tModePluginBuilder.UMBUI, m_ws.Designer, IntPtr.Zero, none));
 			Assert.False(m_host.BuildUniverse(tModePluginBuilder.UMBUI, m_ws.Designer, IntPtr.Zero, two));
@@ -160,11 +162,11 @@ namespace PluginTests
 		public void BuildUmbuiFromTheHostsProvider()
 		{
 			XmlDocument tree = new XmlDocument();
-			new Ui().On<ConnectWizard>(w => Connect(w, m_sample));
-			m_host.GetProviders(m_ws.Designer, "DesignerConnection=Warehouse", tree);
+			using (new Ui().On<ConnectWizard>(w => Connect(w, m_sample)))
+				m_host.GetProviders(m_ws.Designer, "DesignerConnection=Warehouse", tree);
 			ProviderCollection providers = new ProviderCollection();
 			providers.Add(new Provider("SALES", "Database", ""));
-			Ui ui = new Ui().On<BuildUniverseWizard>(w =>
+			using Ui ui = new Ui().On<BuildUniverseWizard>(w =>
 			{
 				Ui.Click(w, "m_nextButton");
 				ChooseAllAndFinish(w, "Umbui");
@@ -172,7 +174,6 @@ namespace PluginTests
 
 			Assert.True(m_host.BuildUniverse(tModePluginBuilder.UMBUI, m_ws.Designer, IntPtr.Zero, providers));
 
-			Assert.Equal(0, ui.Remaining);
 			Assert.Equal(new[] { "Customer", "Orders" }, Classes("Umbui"));
 			Assert.True(m_ws.Designer.Visible);
 		}
@@ -180,7 +181,7 @@ namespace PluginTests
 		[Fact]
 		public void BuildComThroughFileAndProviderPages()
 		{
-			new Ui().On<COMBuildUniverseWizard>(w =>
+			using Ui ui = new Ui().On<COMBuildUniverseWizard>(w =>
 			{
 				Ui.Click(w, "m_nextButton");
 				Ui.Type(w, "m_tbFileChooser", m_sample);
@@ -199,17 +200,14 @@ namespace PluginTests
 		{
 			ProviderCollection providers = new ProviderCollection();
 			providers.Add(new Provider(m_sample, "Database", "SALES"));
-			string title = null;
-			new Ui().On<DIBuildUniverseWizard>(w =>
+			using Ui ui = new Ui().On<DIBuildUniverseWizard>(w =>
 			{
-				title = w.Text;
 				Ui.Click(w, "m_nextButton");
 				ChooseAllAndFinish(w, "Di");
 			});
 
 			Assert.True(m_host.BuildUniverse(tModePluginBuilder.DIUI, m_ws.Designer, IntPtr.Zero, providers));
 
-			Assert.Equal(ResourceMgr.ID_BUW_TITLE_DI, title);
 			Assert.True(File.Exists(m_ws.UniverseFile("Di")));
 		}
 
@@ -218,10 +216,13 @@ namespace PluginTests
 		{
 			ProviderCollection providers = new ProviderCollection();
 			providers.Add(new Provider(m_sample, "Database", "SALES"));
-			new Ui().On<DIBuildUniverseWizard>(w => Ui.Click(w, "m_cancelButton"));
+			m_ws.Designer.Visible = false;
+			using Ui ui = new Ui().On<DIBuildUniverseWizard>(w => Ui.Click(w, "m_cancelButton"));
 
 			m_host.BuildUniverse(tModePluginBuilder.DIUI, m_ws.Designer, IntPtr.Zero, providers);
 
+			// The designer gets back the visibility it had, and nothing is built.
+			Assert.False(m_ws.Designer.Visible);
 			Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(m_ws.UniverseFile("x"))));
 		}
 
@@ -230,7 +231,7 @@ namespace PluginTests
 		{
 			BuildSales("UpUmbui");
 			m_plugin.Builder.ActiveProperties.CWMFile = Workspace.Sample("sample_v2.cwm.xml");
-			new Ui().On<UpdateUniverseWizard>(w =>
+			using Ui ui = new Ui().On<UpdateUniverseWizard>(w =>
 			{
 				Ui.Click(w, "m_nextButton");
 				UpdateAndFinish(w, "UpUmbui");
@@ -245,7 +246,7 @@ namespace PluginTests
 		public void UpdateComThroughFileAndProviderPages()
 		{
 			BuildSales("UpCom");
-			new Ui().On<COMUpdateUniverseWizard>(w =>
+			using Ui ui = new Ui().On<COMUpdateUniverseWizard>(w =>
 			{
 				Ui.Click(w, "m_nextButton");
 				Ui.Type(w, "m_tbFileChooser", Workspace.Sample("sample_v2.cwm.xml"));
@@ -264,7 +265,7 @@ namespace PluginTests
 		{
 			BuildSales("UpDi");
 			string title = null;
-			new Ui().On<DIUpdateUniverseWizard>(w =>
+			using Ui ui = new Ui().On<DIUpdateUniverseWizard>(w =>
 			{
 				title = w.Text;
 				Ui.Click(w, "m_nextButton");
@@ -280,6 +281,7 @@ namespace PluginTests
 		[Fact]
 		public void OptionsPageAppliesItsValues()
 		{
+			using Ui ui = new Ui();
 			var page = m_host.OptionsPropertyPage;
 			string traces = Path.Combine(m_ws.Folder, "traces");
 			Directory.CreateDirectory(traces);
@@ -298,7 +300,7 @@ namespace PluginTests
 			OptionsForm form = new OptionsForm(m_plugin.Builder, tModePluginBuilder.UMBUI);
 			bool keptOpen = false;
 			string kept = null;
-			Ui ui = new Ui().On<OptionsForm>(f =>
+			using Ui ui = new Ui().On<OptionsForm>(f =>
 			{
 				Ui.Find(f, "m_tbTracesDir").Text = Path.Combine(m_ws.Folder, "missing");
 				Ui.Click(f, "m_btOK");

@@ -162,7 +162,6 @@ namespace BusinessObjects.Bridges.Common.DesignerSdkWrapper
 		public string Select
 		{
 			get { return m_select; }
-			set { m_select = value; }
 		}
 
 		#endregion
@@ -232,9 +231,6 @@ namespace BusinessObjects.Bridges.Common.DesignerSdkWrapper
 
 		/// <summary>The universe's name.</summary>
 		public string Name { get { return m_name; } }
-
-		/// <summary>The name of the designer connection the universe queries through.</summary>
-		public string Connection { get { return m_connection; } }
 
 		/// <summary>The tables the universe uses, as SCHEMA.TABLE.</summary>
 		public List<string> Tables { get { return m_tables; } }

@@ -427,8 +427,7 @@ namespace GlacialComponents.Controls.GlacialTreeList
 		#region Mouse and focus
 
 		/// <summary>
-		/// A click on the expand box toggles expansion, on the check box toggles the check mark,
-		/// and elsewhere on a row selects the node.
+		/// A click on the expand box toggles expansion, and elsewhere on a row selects the node.
 		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
@@ -447,12 +446,6 @@ namespace GlacialComponents.Controls.GlacialTreeList
 					node.Collapse();
 				else
 					node.Expand();
-				return;
-			}
-			int nCheckX = nLevel * c_nIndent;
-			if (nX >= nCheckX && nX < nCheckX + c_nIndent)
-			{
-				node.Checked = node.Checked == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
 				return;
 			}
 			FocusedNode = node;

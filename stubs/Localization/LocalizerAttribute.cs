@@ -5,8 +5,9 @@ using System;
 namespace BusinessObjects.Localization
 {
 	/// <summary>
-	/// Gives an <see cref="ILocalizer"/> class the name a
-	/// <see cref="BusinessObjects.Forms.TextLocalizer"/> knows it by (its LocalizerName).
+	/// Gives an <see cref="ILocalizer"/> class a name. The stand-in
+	/// <see cref="BusinessObjects.Forms.TextLocalizer"/> finds the class by its type name
+	/// (LocalizerType), so the name is not kept.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class LocalizerAttribute : Attribute
@@ -14,7 +15,7 @@ namespace BusinessObjects.Localization
 		#region Constructors
 
 		/// <summary>
-		/// Names the localizer class; the stand-in TextLocalizer finds it by its type name.
+		/// Names the localizer class; the stand-in ignores the name.
 		/// </summary>
 		public LocalizerAttribute(string name)
 		{

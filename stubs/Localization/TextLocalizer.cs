@@ -19,7 +19,6 @@ namespace BusinessObjects.Forms
 		#region Member Variables
 
 		private Control m_hostingControl;
-		private string m_localizerName;
 		private string m_localizerType;
 		private Dictionary<Control, string> m_textIDs = new Dictionary<Control, string>();
 
@@ -50,12 +49,12 @@ namespace BusinessObjects.Forms
 		}
 
 		/// <summary>
-		/// The name the localizer class gives itself with [Localizer(name)].
+		/// The name the localizer class gives itself with [Localizer(name)]; the stand-in finds
+		/// the class by <see cref="LocalizerType"/> and does not keep the name.
 		/// </summary>
 		public string LocalizerName
 		{
-			get { return m_localizerName; }
-			set { m_localizerName = value; }
+			set { }
 		}
 
 		/// <summary>

@@ -3,18 +3,11 @@
 namespace BusinessObjects.Bridges.PluginInterface
 {
 	/// <summary>
-	/// What a plug-in tells the host about itself.
+	/// What a plug-in tells the host about itself. No host stand-in reads it back, so the
+	/// stand-in keeps nothing.
 	/// </summary>
 	public class PluginDescription
 	{
-		#region Member Variables
-
-		private string m_name;
-		private string m_version;
-		private string m_description;
-
-		#endregion
-
 		#region Constructors
 
 		/// <summary>
@@ -22,31 +15,6 @@ namespace BusinessObjects.Bridges.PluginInterface
 		/// </summary>
 		public PluginDescription(string name, string version, string description)
 		{
-			m_name = name;
-			m_version = version;
-			m_description = description;
-		}
-
-		#endregion
-
-		#region Properties
-
-		/// <summary>The plug-in's name.</summary>
-		public string Name
-		{
-			get { return m_name; }
-		}
-
-		/// <summary>The plug-in's version.</summary>
-		public string Version
-		{
-			get { return m_version; }
-		}
-
-		/// <summary>What the plug-in does.</summary>
-		public string Description
-		{
-			get { return m_description; }
 		}
 
 		#endregion

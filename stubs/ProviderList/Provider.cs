@@ -36,21 +36,18 @@ namespace BusinessObjects.Bridges.Common.Windows.Forms.ProviderList
 		public string Name
 		{
 			get { return m_name; }
-			set { m_name = value; }
 		}
 
 		/// <summary>The provider's type: the tag of its node.</summary>
 		public string Type
 		{
 			get { return m_type; }
-			set { m_type = value; }
 		}
 
 		/// <summary>The provider's description: the value of its node.</summary>
 		public string Description
 		{
 			get { return m_description; }
-			set { m_description = value; }
 		}
 
 		#endregion

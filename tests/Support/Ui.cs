@@ -13,16 +13,16 @@ namespace PluginTests
 	/// the dialog's message loop, hands the newest open form to each step in turn. A step runs
 	/// once its form is on top, so a step may open a nested dialog that the next step handles.
 	/// After half a minute every form left open is cancelled, so a test fails instead of hanging.
+	/// A test disposes its Ui when it ends: the timer stops, and every step must have run with no
+	/// form cancelled.
 	/// </summary>
-	internal sealed class Ui
+	internal sealed class Ui : IDisposable
 	{
 		private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 		private readonly Timer m_timer = new Timer();
 		private DateTime m_deadline = DateTime.Now.AddSeconds(30);
 		private bool m_running;
-
-		/// <summary>Steps not run yet; zero once the dialogs went as the test planned.</summary>
-		public int Remaining { get { return m_steps.Count; } }
+		private bool m_timedOut;
 
 		/// <summary>Messages of the message boxes that the steps closed, in order.</summary>
 		public readonly List<string> Messages = new List<string>();
@@ -32,6 +32,14 @@ namespace PluginTests
 			m_timer.Interval = 50;
 			m_timer.Tick += OnTick;
 			m_timer.Start();
+		}
+
+		public void Dispose()
+		{
+			m_timer.Stop();
+			m_timer.Dispose();
+			Xunit.Assert.False(m_timedOut, "a dialog was left open");
+			Xunit.Assert.Empty(m_steps);
 		}
 
 		/// <summary>Runs act on the newest form once it is a T.</summary>
@@ -106,6 +114,7 @@ namespace PluginTests
 			if (DateTime.Now > m_deadline)
 			{
 				m_timer.Stop();
+				m_timedOut = true;
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
 					f.DialogResult = DialogResult.Cancel;

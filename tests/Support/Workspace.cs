@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -14,6 +15,9 @@ namespace PluginTests
 	{
 		public readonly string Folder = Path.Combine(Path.GetTempPath(), "plugin-tests-" + Guid.NewGuid().ToString("N"));
 		public readonly Designer Designer;
+
+		/// <summary>The reference files of the prepared builds, deleted with the workspace.</summary>
+		public readonly List<string> ReferenceFiles = new List<string>();
 
 		public Workspace()
 		{
@@ -45,7 +49,10 @@ namespace PluginTests
 			return doc;
 		}
 
-		/// <summary>Sets up a build of database on the one connection, with a reference file in the folder.</summary>
+		/// <summary>
+		/// Sets up a build of database on the one connection, with the default reference file that
+		/// the update pages look for (ReferenceFilesPath, Database_Universe.xml).
+		/// </summary>
 		public void PrepareBuild(UniverseBuilder builder, string cwmFile, string database, string universe)
 		{
 			BuildProperties p = builder.ActiveProperties;
@@ -54,7 +61,8 @@ namespace PluginTests
 			p.ActiveDatabase = database;
 			p.ActiveConnection = "Warehouse";
 			p.UniverseName = universe;
-			p.ReferenceFile = Path.Combine(Folder, universe + ".ref.xml");
+			p.ReferenceFile = "";
+			ReferenceFiles.Add(Path.Combine(p.Configuration.ReferenceFilesPath, database + "_" + universe + ".xml"));
 			builder.createCWMTreeDataObjectForCreation(cwmFile, database);
 		}
 
@@ -83,6 +91,7 @@ namespace PluginTests
 		public void Dispose()
 		{
 			try { Directory.Delete(Folder, true); } catch (IOException) { }
+			ReferenceFiles.ForEach(File.Delete);
 		}
 	}
 }

@@ -138,8 +138,8 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
         {
             if (!base.OnSetActive())
                 return false;
-            // Merge offers Finish from this page. Build and compare offer Next to reach further
-            // pages.
+            // UMBUI (the connect wizard) offers Finish from this page. COMUI and DIUI offer Next to
+            // reach further pages.
             switch (this.m_tModePluginBuilder)
             {
                 
