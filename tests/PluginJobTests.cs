@@ -8,6 +8,7 @@ using BusinessObjects.Bridges.Plugin.DI;
 using BusinessObjects.Bridges.Plugin.DI.GUI;
 using BusinessObjects.Bridges.Plugin.DI.UniverseBuilderInterface;
 using BusinessObjects.Bridges.PluginInterface;
+using GlacialComponents.Controls.GlacialTreeList;
 using Xunit;
 
 namespace PluginTests
@@ -212,6 +213,30 @@ namespace PluginTests
 		}
 
 		[Fact]
+		public void RemoveNeedsNoSelectionInTheSourceTree()
+		{
+			ProviderCollection providers = new ProviderCollection();
+			providers.Add(new Provider(m_sample, "Database", "SALES"));
+			using Ui ui = new Ui().On<DIBuildUniverseWizard>(w =>
+			{
+				Ui.Click(w, "m_nextButton");
+				Ui.Click(w, "m_AddAllButton");
+				((GlacialTreeList)Ui.Find(w, "m_CWMTreeList")).ClearSelection();
+				GlacialTreeList universe = (GlacialTreeList)Ui.Find(w, "m_BOTreeList");
+				universe.Nodes.First().Nodes.First().Nodes.First(n => n.Text == "ORDERS").Selected = true;
+				Ui.Click(w, "m_RemoveButton");
+				Ui.Click(w, "m_nextButton");
+				Ui.Type(w, "m_tbUniverseName", "NoOrders");
+				Ui.Click(w, "m_nextButton");
+				Ui.Click(w, "m_finishButton");
+			});
+
+			Assert.True(m_host.BuildUniverse(tModePluginBuilder.DIUI, m_ws.Designer, IntPtr.Zero, providers));
+
+			Assert.Equal(new[] { "Customer" }, Classes("NoOrders"));
+		}
+
+		[Fact]
 		public void CancelledBuildSavesNothing()
 		{
 			ProviderCollection providers = new ProviderCollection();
@@ -290,6 +315,62 @@ namespace PluginTests
 			Assert.True(page.OnApply());
 
 			Assert.Equal(traces, m_plugin.Builder.ActiveProperties.TracesDirectory);
+		}
+
+		/// <summary>Options of an update, as its universe file page opens them.</summary>
+		private OptionsForm UpdateOptions(bool referenceFile)
+		{
+			m_plugin.Builder.ActiveProperties.ActionType = BuildProperties.tActionType.atSYNCHRONIZE;
+			OptionsForm form = new OptionsForm(m_plugin.Builder, tModePluginBuilder.DIUI);
+			form.enableReferenceFile(referenceFile);
+			return form;
+		}
+
+		private static void ShowTab(Form form, string tabPage)
+		{
+			Ui.All(form).OfType<TabControl>().Single().SelectedTab = (TabPage)Ui.Find(form, tabPage);
+		}
+
+		[Fact]
+		public void CancelledReferenceBrowseKeepsTheCustomFileBox()
+		{
+			OptionsForm form = UpdateOptions(true);
+			string parameterFile = null, customFile = null;
+			using Ui ui = new Ui().On<OptionsForm>(f =>
+			{
+				ShowTab(f, "m_tabPageFileLocation");
+				Ui.Click(f, "m_bParameterFile");
+			}).FileDialog(m_sample).On<OptionsForm>(f =>
+			{
+				parameterFile = Ui.Find(f, "m_tbParameterFile").Text;
+				ShowTab(f, "m_tabPageUpdate");
+				((RadioButton)Ui.Find(f, "m_rbCustomReferenceFile")).Checked = true;
+				Ui.Click(f, "m_bCustomReferenceFile");
+			}).FileDialog(null).On<OptionsForm>(f =>
+			{
+				customFile = Ui.Find(f, "m_tbCustomReferenceFile").Text;
+				Ui.Click(f, "m_btCancel");
+			});
+
+			form.ShowDialog();
+
+			Assert.Equal(m_sample, parameterFile);
+			Assert.Equal("", customFile);
+		}
+
+		[Fact]
+		public void DisabledReferenceFileIsNeitherCheckedNorStored()
+		{
+			BuildProperties p = m_plugin.Builder.ActiveProperties;
+			p.ReferenceFileType = BuildProperties.tReferenceFileType.rfCustom;
+			p.ReferenceFile = Path.Combine(m_ws.Folder, "moved.xml");
+			OptionsForm form = UpdateOptions(false);
+			using Ui ui = new Ui().On<OptionsForm>(f => Ui.Click(f, "m_btOK"));
+
+			Assert.Equal(DialogResult.OK, form.ShowDialog());
+
+			Assert.Equal(BuildProperties.tReferenceFileType.rfCustom, p.ReferenceFileType);
+			Assert.Equal(Path.Combine(m_ws.Folder, "moved.xml"), p.ReferenceFile);
 		}
 
 		[Fact]

@@ -128,7 +128,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
                     this.Host.Parent.Refresh();
                 }
                 
-                getProviders(tree);
+                res = getProviders(tree);
             }
             else
             {
@@ -163,7 +163,7 @@ namespace BusinessObjects.Bridges.Plugin.DI
                     this.Host.Parent.Refresh();
                 }
 
-                getProviders(tree);
+                res = getProviders(tree);
             }
             else
             {
@@ -294,6 +294,8 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 m_iDesigner.Visible = visible;
             }
 
+            buildUniverseWizard.Dispose();
+
             // Clean the tree
             m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
 
@@ -346,6 +348,8 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 m_iDesigner.Visible = visible;
             }
 
+            updateUniverseWizard.Dispose();
+
             // Clean up the tree
             m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
             m_iCWMBuilder.BOTreeDataObject.ChildNodes.Clear();
@@ -376,6 +380,8 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 res = buildUniverse();
             }
 
+            comBuildUniverseWizard.Dispose();
+
             // Clean the tree
             m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
             
@@ -400,6 +406,8 @@ namespace BusinessObjects.Bridges.Plugin.DI
             {
                 res = updateUniverse();
             }
+
+            comUpdateUniverseWizard.Dispose();
 
             // Clean the tree
             m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
@@ -472,6 +480,8 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 m_iDesigner.Visible = visible;
             }
 
+            diBuildUniverseWizard.Dispose();
+
             // Clean the tree
             m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
 
@@ -520,6 +530,8 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 m_iDesigner.Visible = visible;
             }
 
+            diUpdateUniverseWizard.Dispose();
+
             // Clean the tree
             m_iCWMBuilder.CWMTreeDataObject.ChildNodes.Clear();
             m_iCWMBuilder.BOTreeDataObject.ChildNodes.Clear();
@@ -528,12 +540,12 @@ namespace BusinessObjects.Bridges.Plugin.DI
         }
 
         /// <summary>
-        /// This function gets the list of providers from the CWM file
+        /// This function gets the list of providers from the CWM file; false when it could not.
         /// </summary>
-        public void getProviders(XmlDocument tree)
+        public bool getProviders(XmlDocument tree)
         {
             // The wait cursor is set back on both the success and the error path; errors are
-            // logged and shown, not thrown.
+            // logged, shown and returned as false, not thrown.
             Cursor.Current = Cursors.WaitCursor;
 
             try
@@ -549,12 +561,14 @@ namespace BusinessObjects.Bridges.Plugin.DI
                 createXmlDocument(tree, m_iCWMBuilder.ActiveProperties.CWMFile, provider_list);
 
                 Cursor.Current = Cursors.Default;
+                return true;
             }
             catch (Exception e)
             {
                 Cursor.Current = Cursors.Default;
                 LogConsole.WriteMessage(e.Message, MessageType.Error, Pane.PaneDebug);
                 MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 

@@ -60,6 +60,18 @@ namespace PluginTests
 			return this;
 		}
 
+		/// <summary>Picks the file in the open file dialog on top, or cancels it when file is null.</summary>
+		public Ui FileDialog(string file)
+		{
+			m_steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().FullName.StartsWith("System.Windows.Forms.CommonDialog"), f =>
+			{
+				if (file != null)
+					f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+				f.Controls.OfType<Button>().First(b => b.Text == (file != null ? "Open" : "Cancel")).PerformClick();
+			}));
+			return this;
+		}
+
 		/// <summary>Clicks the named button of the form, as the user would.</summary>
 		public static void Click(Control form, string buttonName)
 		{

@@ -144,13 +144,11 @@ namespace BusinessObjects.Bridges.Plugin.Common.GUI {
 		}
 		#endregion
 		/// <summary>
-		/// The dialog result is ignored. The text box is overwritten only when FileName is
-		/// non-empty, so typed text survives a cancel as long as FileName was cleared beforehand.
+		/// The text box is overwritten only when a file is picked, so typed text survives a cancel.
 		/// </summary>
 		private void m_btFileChooser_Click(object sender, System.EventArgs e)
 		{
-			this.m_openFileDialog.ShowDialog(this);
-			if(this.m_openFileDialog.FileName.Length!=0)
+			if(this.m_openFileDialog.ShowDialog(this)==DialogResult.OK)
 				m_tbFileChooser.Text =this.m_openFileDialog.FileName;
 		}
 	}

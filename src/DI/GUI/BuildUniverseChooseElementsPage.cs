@@ -376,6 +376,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                     // The parse runs on the progress dialog's thread. The progress handler is
                     // attached only while the dialog is shown.
                     DialogResult result = myProgressDialog.ShowDialog(ParentForm);
+                    myProgressDialog.Dispose();
 
                     m_iCWMBuilder.OnCompletedParseCWMFile -= new UniverseBuilder.CompletedParseCWMFileHandler(this.OnCompletedParseCWM); 
                     
@@ -389,6 +390,8 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
                         
                         ParentForm.DialogResult = DialogResult.Cancel;
                         ParentForm.Close();
+                        Cursor.Current = Cursors.Default;
+                        return;
                     }
 
                     //Remplissage de l'arborescence CWM.
@@ -1034,10 +1037,9 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
             if (m_BOTreeList.SelectedNodes.Count == 0)
                 return;
 
-            // This assumes the CWM tree also has a selection. The Add and Remove handlers always
-            // re-select a node there, and after a refill expandCWMRootNode selects the root.
-            GTLTreeNode cwmNode         = m_CWMTreeList.SelectedNodes[0] as GTLTreeNode;
-            object tag                  = cwmNode.Tag;
+            // The CWM tree may have no selection; its node is looked up again after the refill.
+            GTLTreeNode cwmNode         = m_CWMTreeList.SelectedNodes.Count != 0 ? m_CWMTreeList.SelectedNodes[0] as GTLTreeNode : null;
+            object tag                  = cwmNode != null ? cwmNode.Tag : null;
             
             GTLTreeNode boNode          = m_BOTreeList.SelectedNodes[0] as GTLTreeNode;
             TreeDataObject boObj        = boNode.Tag as TreeDataObject;
@@ -1181,7 +1183,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
         /// </summary>
         private void createButtonToolTips()
         {
-            m_toolTipShowProperties                 = new ToolTip();
+            m_toolTipShowProperties                 = new ToolTip(this.components);
 
             m_toolTipShowProperties.AutoPopDelay    = 5000;
             m_toolTipShowProperties.InitialDelay    = 1000;

@@ -989,6 +989,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		/// </summary>
 		public void enableReferenceFile( bool bEnabled )
 		{
+			this.m_gbReferenceFile.Enabled = bEnabled;
 			this.m_rbDefaultReferenceFile.Enabled = bEnabled;
 			this.m_rbCustomReferenceFile.Enabled = bEnabled;
 			this.m_bCustomReferenceFile.Enabled = bEnabled;
@@ -1054,8 +1055,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			// One file dialog serves both the parameter and reference pickers, so the start folder
 			// is set on every use.
 			this.m_openFileDialog.InitialDirectory = this.m_iCWMBuilder.ActiveProperties.Configuration.ParamFilesPath;
-			this.m_openFileDialog.ShowDialog( this );
-			if( this.m_openFileDialog.FileName.Length != 0 )
+			if( this.m_openFileDialog.ShowDialog( this ) == DialogResult.OK )
 			{
 				this.m_tbParameterFile.Text = m_openFileDialog.FileName;
 			}
@@ -1066,8 +1066,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 			// The start folder is the configured reference folder, not the folder of the current
 			// custom file.
 			this.m_openFileDialog.InitialDirectory = this.m_iCWMBuilder.ActiveProperties.Configuration.ReferenceFilesPath;
-			this.m_openFileDialog.ShowDialog( this );
-			if( this.m_openFileDialog.FileName.Length != 0 )
+			if( this.m_openFileDialog.ShowDialog( this ) == DialogResult.OK )
 			{
 				this.m_tbCustomReferenceFile.Text = m_openFileDialog.FileName;
 			}

@@ -202,7 +202,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		// If creating repository from scratch 
 		if (!m_tModePluginBuilder.Equals(tModePluginBuilder.UMBUI)&&m_iCWMBuilder.ActiveProperties.UniverseFile.Length==0) 
 				m_tbFileChooser.Text = "";
-		// This reset lets the browse handler detect that nothing was picked.
+		// The browse dialog opens with no file name.
 		m_openFileDialog.FileName = "";
 		m_openFileDialog.InitialDirectory = this.m_iDesignerWrapper.GetInstallDirectory(DsDirectoryID.dsUniverseDirectory);
 		Cursor.Current = Cursors.Default;

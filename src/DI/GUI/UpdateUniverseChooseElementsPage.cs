@@ -431,6 +431,7 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 					FunctionToThread newJob = new FunctionToThread(parseForUpdate);
 					myProgressDialog = new ProgressDialog(newJob, "Processing parse of CWM and universe files");
 					DialogResult res = myProgressDialog.ShowDialog(this.ParentForm);
+					myProgressDialog.Dispose();
 					m_iCWMBuilder.OnCompletedParseCWMFile -= new UniverseBuilder.CompletedParseCWMFileHandler(OnCompletedParseForUpdate);
 
 					// Check error and return if cancel
@@ -447,6 +448,8 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 						// Cancel
 						this.ParentForm.DialogResult = DialogResult.Cancel;
 						this.ParentForm.Close();
+						Cursor.Current = Cursors.Default;
+						return;
 					}
 
 					// Fill CWM and BO tree lists
@@ -1845,14 +1848,14 @@ namespace BusinessObjects.Bridges.Plugin.DI.GUI
 		/// </summary>
 		private void createButtonToolTips()
 		{
-			m_toolTipShowProperties = new ToolTip();
+			m_toolTipShowProperties = new ToolTip(this.components);
 			m_toolTipShowProperties.AutoPopDelay = 5000;
 			m_toolTipShowProperties.InitialDelay = 1000;
 			m_toolTipShowProperties.ReshowDelay = 500;
 			m_toolTipShowProperties.ShowAlways = true;
 			m_toolTipShowProperties.SetToolTip(m_btShowProperties, ResourceMgr.ID_UUCEP_TOOLTIP_SHOW_PROPERTIES);
 
-			m_toolTipShowDifferences = new ToolTip();
+			m_toolTipShowDifferences = new ToolTip(this.components);
 			m_toolTipShowDifferences.AutoPopDelay = 5000;
 			m_toolTipShowDifferences.InitialDelay = 1000;
 			m_toolTipShowDifferences.ReshowDelay = 500;
