@@ -45,6 +45,12 @@ namespace PluginTests
 		private static void ChooseAllAndFinish(Form w, string universe)
 		{
 			Ui.Click(w, "m_AddAllButton");
+			NameAndFinish(w, universe);
+		}
+
+		/// <summary>From the choose elements page of a build: the next page, a name, and Finish.</summary>
+		private static void NameAndFinish(Form w, string universe)
+		{
 			Ui.Click(w, "m_nextButton");
 			Ui.Type(w, "m_tbUniverseName", universe);
 			Ui.Click(w, "m_nextButton");
@@ -225,10 +231,7 @@ namespace PluginTests
 				GlacialTreeList universe = (GlacialTreeList)Ui.Find(w, "m_BOTreeList");
 				universe.Nodes.First().Nodes.First().Nodes.First(n => n.Text == "ORDERS").Selected = true;
 				Ui.Click(w, "m_RemoveButton");
-				Ui.Click(w, "m_nextButton");
-				Ui.Type(w, "m_tbUniverseName", "NoOrders");
-				Ui.Click(w, "m_nextButton");
-				Ui.Click(w, "m_finishButton");
+				NameAndFinish(w, "NoOrders");
 			});
 
 			Assert.True(m_host.BuildUniverse(tModePluginBuilder.DIUI, m_ws.Designer, IntPtr.Zero, providers));
@@ -363,14 +366,15 @@ namespace PluginTests
 		{
 			BuildProperties p = m_plugin.Builder.ActiveProperties;
 			p.ReferenceFileType = BuildProperties.tReferenceFileType.rfCustom;
-			p.ReferenceFile = Path.Combine(m_ws.Folder, "moved.xml");
+			string moved = Path.Combine(m_ws.Folder, "moved.xml");
+			p.ReferenceFile = moved;
 			OptionsForm form = UpdateOptions(false);
 			using Ui ui = new Ui().On<OptionsForm>(f => Ui.Click(f, "m_btOK"));
 
 			Assert.Equal(DialogResult.OK, form.ShowDialog());
 
 			Assert.Equal(BuildProperties.tReferenceFileType.rfCustom, p.ReferenceFileType);
-			Assert.Equal(Path.Combine(m_ws.Folder, "moved.xml"), p.ReferenceFile);
+			Assert.Equal(moved, p.ReferenceFile);
 		}
 
 		[Fact]
